@@ -1,8 +1,6 @@
 using REDLib;
-using REDLib.Cluster;
 using REDLib.Debugging;
 using REDLib.Networking;
-using REDLib.Networking.Packets;
 using REDLib.SQL;
 using System;
 using System.Collections.Concurrent;

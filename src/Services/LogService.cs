@@ -125,7 +125,6 @@ namespace GameLogServer.Services
                 SP.AddParameter("nMapZ", Z);
                 SP.AddParameter("nInt1", Int1);
                 SP.AddParameter("nInt2", Int2);
-                SP.AddOutput<Int64>("nLogNo", -1);
                 return SP.Run().GetOutput<Int64>("nLogNo");
             }
         }
