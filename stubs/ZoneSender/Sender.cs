@@ -30,7 +30,7 @@ namespace ZoneSender
                 {
                     String[] Parts = Field.Substring(1).Split(':', 2);
                     Byte[] Text = new Byte[Int32.Parse(Parts[0])];
-                    Encoding.ASCII.GetBytes(Parts[1]).AsSpan(0, Math.Min(Parts[1].Length, Text.Length)).CopyTo(Text);
+                    Encoding.ASCII.GetBytes(Parts[1]).CopyTo(Text, 0);
                     Writer.Write(Text);
                 }
                 else if (Field.EndsWith("L"))

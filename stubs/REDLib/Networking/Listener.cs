@@ -55,7 +55,7 @@ namespace REDLib.Networking
                         Handle(Frame);
                     }
                 }
-                catch (Exception Ex) when (Ex is EndOfStreamException || Ex is IOException)
+                catch (IOException)
                 {
                     Log.Print(String.Format("Connection from {0} closed.", Remote));
                 }
