@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using System.Data.Odbc;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Threading;
-using Xunit;
 
 namespace GameLogServer.Tests
 {
@@ -37,14 +35,6 @@ namespace GameLogServer.Tests
                 if (Condition())
                     return true;
             return false;
-        }
-
-        public static void Send(params Byte[][] Frames)
-        {
-            Assert.True(WaitFor(() => Output.Contains("Listening on")));
-            using (TcpClient Client = new TcpClient(Config.GetString("NET", "LocalListenIP"), Config.GetInt32("NET", "LocalListenPort")))
-                foreach (Byte[] Frame in Frames)
-                    Client.GetStream().Write(Frame);
         }
 
         public static List<Object[]> Query(String Sql, params Object[] Values)

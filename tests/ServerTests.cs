@@ -9,6 +9,11 @@ namespace GameLogServer.Tests
 {
     public class ServerTests
     {
+        public ServerTests()
+        {
+            Assert.True(WaitFor(() => Output.Contains("Listening on")));
+        }
+
         private static Int32 NewNumber()
         {
             return Random.Shared.Next(1000, Int32.MaxValue);

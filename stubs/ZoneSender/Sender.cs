@@ -15,9 +15,15 @@ namespace ZoneSender
     {
         public static void Main(String[] Args)
         {
+            Send(Frame(Args[0], Args[1..]));
+        }
+
+        public static void Send(params Byte[][] Frames)
+        {
             IniFile Config = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "Config.ini");
             using (TcpClient Client = new TcpClient(Config.GetString("NET", "LocalListenIP"), Config.GetInt32("NET", "LocalListenPort")))
-                Client.GetStream().Write(Frame(Args[0], Args[1..]));
+                foreach (Byte[] Frame in Frames)
+                    Client.GetStream().Write(Frame);
         }
 
         public static Byte[] Frame(String Command, params String[] Fields)
