@@ -15,8 +15,8 @@ if [ ! -f "$PGDATA/PG_VERSION" ]; then
 	mkdir -p "$PGDATA" && chown postgres "$PGDATA"
 	runuser -u postgres -- "$PGBIN/initdb" -D "$PGDATA" -A trust -U postgres >/dev/null
 fi
-if ! runuser -u postgres -- "$PGBIN/pg_ctl" -D "$PGDATA" status >/dev/null; then
-	runuser -u postgres -- "$PGBIN/pg_ctl" -D "$PGDATA" -w -l "$PGDATA/server.log" -o "-h 127.0.0.1 -p 5433 -k /tmp" start >/dev/null
+if ! "$PGBIN/pg_isready" -q -h 127.0.0.1 -p 5433; then
+	runuser -u postgres -- "$PGBIN/pg_ctl" -D "$PGDATA" -w -l "$PGDATA/server.log" -o "-h 127.0.0.1 -p 5433 -k ''" start >/dev/null
 fi
 if [ -z "$("${PSQL[@]}" -tAc "SELECT 1 FROM pg_database WHERE datname = 'gamelog'")" ]; then
 	"${PSQL[@]}" -c "CREATE DATABASE gamelog"
