@@ -83,11 +83,11 @@ namespace GameLogServer.Handlers
 		[MessageHandler(NETCOMMAND.NC_LOG_GAME_DATA_TYPE_5)]
 		public static void NC_LOG_GAME_DATA_TYPE_5(NetworkMessage Msg)
 		{
-			int accUID = Msg.ReadInt32();
 			int lr = Msg.ReadInt32();
+			int accUID = Msg.ReadInt32();
 			int charUID = Msg.ReadInt32();
 			int charLV = Msg.ReadInt32();
-			LogService.LogToConsole(LogService.AddType5(accUID, lr, charUID, charLV));
+			LogService.LogToConsole(LogService.AddType5(lr, accUID, charUID, charLV));
 		}
 
 		[MessageHandler(NETCOMMAND.NC_LOG_GAME_DATA_TYPE_6)]
